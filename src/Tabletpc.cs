@@ -34,7 +34,7 @@ namespace tabletpc
 		 public string file_not_found="啟動外部應用程式時發生錯誤。系統找不到指定的檔案。";  //啟動外部應用程式時發生錯誤
 		 public string registry_not_found="無法偵測到Windows登錄檔。";  //無法偵測到windows登錄檔
 		 public string Alririo_registry_not_found="請先裝好預設的應用程式再啟動此程式。";  //無法偵測到Acer登錄檔
-		 public string iexplorer_registry = @"\http\shell\open\command";  //IE的參考點
+		 public string iexplorer_registry = @"http\shell\open\command";  //IE的參考點
 		 public string acersoftbutton_registry = @"Software\AlririoSoftButton"; //acersoftbutton的參考點
 		 public string AlririoFrameworkDir = "Alririo Empowering Framework";  //Alririo Empowering Framework
 		 public string AlririoFrameworkDirPGM = "Alririo Empowering Framework.exe";

@@ -82,6 +82,15 @@ namespace tabletpc.Tests
 			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Saved)) return key.GetValue(name);
 		}
 
+		static void Configure(string button, string name, string entry)
+		{
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Launch_Manager\" + Environment.UserName + button))
+			{
+				key.SetValue("Current Command", name);
+				key.SetValue("Command " + name, entry);
+			}
+		}
+
 		Control Box(string name)
 		{
 			return (Control) typeof(Tabletpc).GetField(name, Hidden).GetValue(bar);
@@ -147,6 +156,23 @@ namespace tabletpc.Tests
 			Start();
 			Raise(Box("pictureBox_B"), "OnMouseDown", Left(5, 5));
 			Assert.AreEqual(new[] { ProgramFiles + @"\Alririo Empowering Framework\Alririo Empowering Framework.exe " }, WaitLog(1));
+		}
+
+		[Test]
+		public void InternetButtonDefaultStartsBrowserWithoutNohome()
+		{
+			Start();
+			Raise(Box("pictureBox_C"), "OnMouseDown", Left(5, 5));
+			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Browser + " " }, WaitLog(1));
+		}
+
+		[Test]
+		public void ConfiguredCommandWithOtherFlagOpensBrowserWithParameter()
+		{
+			Configure("Internet", "News", "0,News;http://localhost/news");
+			Start();
+			Raise(Box("pictureBox_C"), "OnMouseDown", Left(5, 5));
+			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Browser + " http://localhost/news" }, WaitLog(1));
 		}
 	}
 }
