@@ -174,5 +174,113 @@ namespace tabletpc.Tests
 			Raise(Box("pictureBox_C"), "OnMouseDown", Left(5, 5));
 			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Browser + " http://localhost/news" }, WaitLog(1));
 		}
+
+		[Test]
+		public void PButtonDefaultStartsLaunchManager()
+		{
+			Start();
+			Raise(Box("pictureBox_A"), "OnMouseDown", Left(5, 5));
+			Assert.AreEqual(new[] { ProgramFiles + @"\Launch_Manager\Launch_Manager.exe " }, WaitLog(1));
+		}
+
+		[Test]
+		public void ConfiguredCommandWithFlagOneStartsItsProgram()
+		{
+			string notes = Path.Combine(ProgramFiles, "notes.exe");
+			File.Copy(StandIn, notes, true);
+			Configure("P", "Notes", "1,Notes;" + notes);
+			Start();
+			Raise(Box("pictureBox_A"), "OnMouseDown", Left(5, 5));
+			Assert.AreEqual(new[] { notes + " " }, WaitLog(1));
+		}
+
+		[Test]
+		public void EmailButtonDefaultSplitsMailCommandAfterExe()
+		{
+			Start();
+			Raise(Box("pictureBox_D"), "OnMouseDown", Left(5, 5));
+			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Mail + " -mailto %1" }, WaitLog(1));
+		}
+
+		[Test]
+		public void HideButtonSlidesBarUpAndSavesShownLocation()
+		{
+			Start();
+			Raise(Box("pictureBox_exit"), "OnMouseDown", Left(5, 5));
+			Assert.AreEqual(new Point(396, -200), bar.Location);
+			Assert.AreEqual(1, GetSaved("HideForm"));
+			Assert.AreEqual(396, GetSaved("MouseOffset_X"));
+			Assert.AreEqual(10, GetSaved("MouseOffset_Y"));
+		}
+
+		void StartHidden()
+		{
+			SetSaved("LocationX", 120);
+			SetSaved("LocationY", -200);
+			SetSaved("HideForm", 1);
+			SetSaved("MouseOffset_X", 120);
+			SetSaved("MouseOffset_Y", 40);
+			Start();
+		}
+
+		[Test]
+		public void TrayIconClickShowsHiddenBar()
+		{
+			StartHidden();
+			object tray = typeof(Tabletpc).GetField("notifyIcon", Hidden).GetValue(bar);
+			Raise(tray, "OnClick", EventArgs.Empty);
+			Assert.AreEqual(new Point(120, 40), bar.Location);
+			Assert.AreEqual(0, GetSaved("HideForm"));
+		}
+
+		[Test]
+		public void MessageShowsHiddenBar()
+		{
+			StartHidden();
+			object[] message = { Message.Create(bar.Handle, 30874, IntPtr.Zero, IntPtr.Zero) };
+			typeof(Tabletpc).GetMethod("WndProc", Hidden).Invoke(bar, message);
+			Assert.AreEqual(new Point(120, 40), bar.Location);
+			Assert.AreEqual(0, GetSaved("HideForm"));
+		}
+
+		static int Shade(Control box)
+		{
+			Color pixel = ((Bitmap) box.BackgroundImage).GetPixel(5, 5);
+			return pixel.A == 0 ? -1 : pixel.R;
+		}
+
+		// Hover, press and leave each button: every index the handlers use is in the image
+		// lists, and leave, hover and pressed show different placeholders.
+		[Test]
+		public void ButtonsFindTheirImages()
+		{
+			Start();
+			foreach (string name in new[] { "pictureBox_A", "pictureBox_B", "pictureBox_C", "pictureBox_D", "pictureBox_exit" })
+			{
+				Control box = Box(name);
+				int hover = name == "pictureBox_exit" ? 0xF0 : 0xD0;
+				Raise(box, "OnMouseHover", EventArgs.Empty);
+				Assert.AreEqual(hover, Shade(box), name);
+				if (name != "pictureBox_exit")
+				{
+					Raise(box, "OnMouseDown", Left(5, 5));
+					Assert.AreEqual(0x60, Shade(box), name);
+				}
+				Raise(box, "OnMouseLeave", EventArgs.Empty);
+				Assert.That(Shade(box), Is.Not.EqualTo(hover).And.Not.EqualTo(0x60), name);
+			}
+			Assert.AreEqual(4, WaitLog(4).Length);
+		}
+
+		[Test]
+		public void MissingButtonKeyShowsRegistryNotFound()
+		{
+			Registry.CurrentUser.DeleteSubKey(@"Launch_Manager\" + Environment.UserName + "P");
+			Start();
+			Raise(Box("pictureBox_A"), "OnMouseDown", Left(5, 5));
+			Assert.AreEqual(new[] { bar.registry_not_found }, boxes.ToArray());
+			Assert.IsFalse(File.Exists(Log));
+			boxes.Clear();
+		}
 	}
 }
