@@ -118,6 +118,13 @@ namespace tabletpc.Tests
 			return File.Exists(Log) ? File.ReadAllLines(Log) : new string[0];
 		}
 
+		// Presses a button and returns what the stand-in logged.
+		string[] Press(string name)
+		{
+			Raise(Box(name), "OnMouseDown", Left(5, 5));
+			return WaitLog(1);
+		}
+
 		[Test]
 		public void StartRestoresSavedPosition()
 		{
@@ -154,16 +161,14 @@ namespace tabletpc.Tests
 		public void EButtonDefaultStartsEmpoweringFramework()
 		{
 			Start();
-			Raise(Box("pictureBox_B"), "OnMouseDown", Left(5, 5));
-			Assert.AreEqual(new[] { ProgramFiles + @"\Alririo Empowering Framework\Alririo Empowering Framework.exe " }, WaitLog(1));
+			Assert.AreEqual(new[] { ProgramFiles + @"\Alririo Empowering Framework\Alririo Empowering Framework.exe " }, Press("pictureBox_B"));
 		}
 
 		[Test]
 		public void InternetButtonDefaultStartsBrowserWithoutNohome()
 		{
 			Start();
-			Raise(Box("pictureBox_C"), "OnMouseDown", Left(5, 5));
-			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Browser + " " }, WaitLog(1));
+			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Browser + " " }, Press("pictureBox_C"));
 		}
 
 		[Test]
@@ -171,16 +176,14 @@ namespace tabletpc.Tests
 		{
 			Configure("Internet", "News", "0,News;http://localhost/news");
 			Start();
-			Raise(Box("pictureBox_C"), "OnMouseDown", Left(5, 5));
-			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Browser + " http://localhost/news" }, WaitLog(1));
+			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Browser + " http://localhost/news" }, Press("pictureBox_C"));
 		}
 
 		[Test]
 		public void PButtonDefaultStartsLaunchManager()
 		{
 			Start();
-			Raise(Box("pictureBox_A"), "OnMouseDown", Left(5, 5));
-			Assert.AreEqual(new[] { ProgramFiles + @"\Launch_Manager\Launch_Manager.exe " }, WaitLog(1));
+			Assert.AreEqual(new[] { ProgramFiles + @"\Launch_Manager\Launch_Manager.exe " }, Press("pictureBox_A"));
 		}
 
 		[Test]
@@ -190,16 +193,14 @@ namespace tabletpc.Tests
 			File.Copy(StandIn, notes, true);
 			Configure("P", "Notes", "1,Notes;" + notes);
 			Start();
-			Raise(Box("pictureBox_A"), "OnMouseDown", Left(5, 5));
-			Assert.AreEqual(new[] { notes + " " }, WaitLog(1));
+			Assert.AreEqual(new[] { notes + " " }, Press("pictureBox_A"));
 		}
 
 		[Test]
 		public void EmailButtonDefaultSplitsMailCommandAfterExe()
 		{
 			Start();
-			Raise(Box("pictureBox_D"), "OnMouseDown", Left(5, 5));
-			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Mail + " -mailto %1" }, WaitLog(1));
+			Assert.AreEqual(new[] { ProgramFiles + stubs.Seed.Mail + " -mailto %1" }, Press("pictureBox_D"));
 		}
 
 		[Test]
