@@ -83,6 +83,7 @@ namespace tabletpc
 				 }
 				 else
 				 {
+					 readregistry1.Close();
 					 ProcessStartInfo Info = new ProcessStartInfo();
 					 Info.FileName=eManager;
 					 try

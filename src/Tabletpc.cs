@@ -301,6 +301,7 @@ namespace tabletpc
 				 {
 					 // The default value of HKLM\mailto names a subkey under mailto, and that
 					 // subkey's shell\open\command default value is the full command line.
+					 readregistry1.Close();
 					 readregistry1 = Registry.LocalMachine.OpenSubKey(email_registry,false);
 					 default_email=((string) readregistry1.GetValue("")); 
 					 default_email=email_registry+"\\"+default_email+default_command_path;
@@ -321,6 +322,7 @@ namespace tabletpc
 						 if(Find_exe==-1)
 						 {
 							 MessageBox.Show(registry_not_found);
+							 return;
 						 }
 					 }
 					 Total_Length= default_email.Length;
@@ -363,6 +365,7 @@ namespace tabletpc
 				 }
 				 else
 				 {
+						readregistry1.Close();
 						launch_default_internet(null);
 				 }
 			 }
@@ -384,6 +387,7 @@ namespace tabletpc
 				 }
 				 else
 				 {
+					 readregistry1.Close();
 					 ProcessStartInfo Info = new ProcessStartInfo();
 					 Info.Arguments=launch_manager_argment;
 					 // The leading backslash in launch_manager expects get_programfiles without a
@@ -592,6 +596,7 @@ namespace tabletpc
 				 if (Find_exe == -1)
 				 {
 					 MessageBox.Show(file_not_found);
+					 return;
 				 }
 			 }
 			 Total_Length = default_iexplorer.Length;
