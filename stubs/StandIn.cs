@@ -6,6 +6,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 
 class StandIn
 {
@@ -13,6 +15,15 @@ class StandIn
 	{
 		string line = Assembly.GetEntryAssembly().Location + " " + string.Join(" ", args);
 		Console.WriteLine(line);
-		File.AppendAllText(Environment.GetEnvironmentVariable("STANDIN_LOG") ?? "standin.log", line + Environment.NewLine);
+		byte[] bytes = Encoding.UTF8.GetBytes(line + Environment.NewLine);
+		using (FileStream log = new FileStream(Environment.GetEnvironmentVariable("STANDIN_LOG") ?? "standin.log",
+			FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+		{
+			// Mono's append mode seeks to the end without O_APPEND, so stand-ins started
+			// together would overwrite each other's line: each appends under a lock.
+			for (;;) try { log.Lock(0, 1); break; } catch (IOException) { Thread.Sleep(10); }
+			log.Seek(0, SeekOrigin.End);
+			log.Write(bytes, 0, bytes.Length);
+		}
 	}
 }
